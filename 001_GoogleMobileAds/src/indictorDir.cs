@@ -1,0 +1,24 @@
+using UnityEngine;
+
+public class indictorDir : MonoBehaviour {
+
+	public Transform[] targets;
+	public GameObject player_obj;
+
+	private Vector3 player;
+	private float angleVal;
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		player = player_obj.transform.position;
+		// Each pass overwrites the rotation, so the last target in the array decides the arrow.
+		foreach(Transform target in targets){
+			angleVal = Vector3.Angle(player, target.transform.forward);
+			transform.eulerAngles = new Vector3(transform.rotation.x,transform.rotation.y,angleVal-90);
+		}
+	}
+}
