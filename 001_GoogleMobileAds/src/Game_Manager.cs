@@ -253,9 +253,6 @@ public class Game_Manager : MonoBehaviour
 	}
 	void show_health ()
 	{
-		// index is overwritten with 8 before the range checks, so health[8] is shown and 8 is
-		// stored.
-		index=8;
 		if (index >= 0 && index <= 10) {
 			health [index].SetActive (true);
 			level_type ();
@@ -363,6 +360,7 @@ public class Game_Manager : MonoBehaviour
 	}
 	void Update ()
 	{
+		if (isCamera) came_on ();
 		// Escape only toggles pause while no result or alert dialog is open, and not while the
 		// time scale is exactly 0.002.
 		if (Input.GetKeyDown (KeyCode.Escape)  && !isComplete && !isFailed && !Alert.activeInHierarchy && Time.timeScale !=0.002f) {

@@ -420,6 +420,11 @@ public class Store_Manager : MonoBehaviour
 		// Cash is reloaded from PlayerPrefs every frame, so spending done through PlayerPrefs (as
 		// in buyNow2X) appears without notifying this class.
 		cash = PlayerPrefs.GetInt("p_Cash");
+		// A saved in-app purchase (MyIAPManager) is paid once.
+		if (PlayerPrefs.GetString("givePurchaseReward") == "true") {
+			PlayerPrefs.SetString("givePurchaseReward", "false");
+			Update_Cash();
+		}
 		// The labels are rewritten only when all three differ from the cash value. If any one
 		// already matches, none of them is updated.
 		if (cash_Menu [0].text != cash + "" && cash_Menu [1].text != cash + "" && cash_Menu [2].text != cash + "")
@@ -433,9 +438,9 @@ public class Store_Manager : MonoBehaviour
 			previous.SetActive (false);
 		}
 
-		// Next is hidden whenever plane 4 is visible, in addition to the length-based check in
-		// Next_player.
-		if (players [4].activeInHierarchy) {
+		// Next is hidden whenever the last plane is visible, in addition to the length-based check
+		// in Next_player.
+		if (players [players.Length - 1].activeInHierarchy) {
 			next.SetActive (false);
 		}
     }
@@ -1101,7 +1106,7 @@ public class Store_Manager : MonoBehaviour
 
     public void CashproceedBtnftn()
     {
-
+        MyIAPManager._instance.PurchaseButtonClick("buy_cash");
     }
 
     /// <summary>

@@ -34,7 +34,7 @@ public class destroy_this : MonoBehaviour
             if (first)
             {
                 text.SetActive(false);
-                int obj = PlayerPrefs.GetInt("Demo", 10);
+                PlayerPrefs.SetInt("Demo", 10);
                 PlayerPrefs.Save();
             }
             Game_Manager.sprite_obj_count++;

@@ -14,8 +14,8 @@ public class plane_activator : MonoBehaviour {
 	public GameObject[] left_wheels;
 	public GameObject[] right_wheels;
 	/// <summary>
-	/// The static hide and show methods index these arrays, so each must be assigned with at least
-	/// six entries before either is called.
+	/// OnEnable copies front_wheels, left_wheels and right_wheels here for the static hide and show
+	/// methods, which index entries 0 to 5.
 	/// </summary>
 	public static GameObject[] ft_wheels;
 	public static GameObject[] lt_wheels;
@@ -46,6 +46,7 @@ public class plane_activator : MonoBehaviour {
 	/// </summary>
 	void OnEnable () {
 		instance = this;
+		ft_wheels = front_wheels; lt_wheels = left_wheels; rt_wheels = right_wheels;
 		environment_Enable.SetActive (true);
 		switch (Store_Manager.plane_number) {
 		case 0:
