@@ -31,7 +31,7 @@ namespace UnityEngine
 	/// <summary>Named clips, each with a length; a playing clip's time runs by its speed until it leaves 0..length.</summary>
 	public class Animation : Behaviour
 	{
-		readonly Dictionary<string, AnimationState> clips = new Dictionary<string, AnimationState>();
+		public readonly Dictionary<string, AnimationState> clips = new Dictionary<string, AnimationState>();
 		public void AddClip(string name, float length) { clips[name] = new AnimationState { length = length }; }
 		public AnimationState this[string name] { get { return clips[name]; } }
 		public bool isPlaying { get { return clips.Values.Any(c => c.playing); } }

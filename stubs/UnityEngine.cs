@@ -306,7 +306,7 @@ namespace UnityEngine
 		{
 			int index = pending;
 			pending = -1;
-			foreach (GameObject g in objects.Where(g => !g.kept && !g.prefab).ToList()) Destroy(g);
+			foreach (GameObject g in objects.Where(g => g.transform.parent == null && !g.kept && !g.prefab).ToList()) Destroy(g);
 			Application.loadedLevel = index;
 			Time.timeSinceLevelLoad = 0;
 			Print("scene", SceneName(index));
