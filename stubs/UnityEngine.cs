@@ -238,7 +238,7 @@ namespace UnityEngine
 
 		public static void Reset()
 		{
-			foreach (GameObject g in objects) g.destroyed = true;
+			foreach (Object o in objects.Concat<Object>(components)) o.destroyed = true;
 			objects.Clear();
 			components.Clear();
 			timers.Clear();
