@@ -758,6 +758,7 @@ public class Game_Manager : MonoBehaviour
 	}
 	public void onMenuClick ()
 	{
+		Time.timeScale = 1;
 		button_click_sound ();
 		Alert.SetActive (false);
 		isLevel_Continue = true;
