@@ -183,6 +183,7 @@ public static class Scenes
 			p.tag = "Player";
 			HeliController h = p.GetComponent<HeliController>();
 			h.enabled = false;
+			h.isLandingGear = true;
 			h.Throttle = gm.throtle_Slider.GetComponent<Slider>();
 			Fill(h).missionCompleteCamera.enabled = false;
 			speedometer sp = p.GetComponent<speedometer>();
@@ -192,7 +193,7 @@ public static class Scenes
 		}
 		Go("gcCanvas", true, typeof(Canvas)).tag = "gcCanvas";
 
-		plane_activator pa = Add<plane_activator>("plane_activator", false);
+		plane_activator pa = Add<plane_activator>("plane_activator", index == 4);
 		pa.players = gm.Player_Collection;
 		pa.isCam_switch = true;
 		Fill(pa, "score_Text", "score_TextChild");
