@@ -20,6 +20,7 @@ public abstract class Play : IDisposable
 		Engine.Reset();
 		Store_Manager.plane_number = 0;
 		Menu_Manager.isPlay = false;
+		Game_Manager.index = 10;
 		HeliController.startMove = HeliController.tiltControl = HeliController.gearShow = false;
 		Console.SetOut(output);
 	}
