@@ -183,14 +183,9 @@ namespace UnityEngine
 				rotation = r;
 			}
 		}
-		public void SetParent(Transform p) { parent = p; }
-		public int childCount { get { return children.Count; } }
 		public Transform GetChild(int index) { return children[index]; }
 		public Vector3 forward { get { return rotation * Vector3.forward; } }
-		public Vector3 up { get { return rotation * Vector3.up; } }
-		public Vector3 right { get { return rotation * Vector3.right; } }
 		public void Rotate(float x, float y, float z) { localRot = localRot * Quaternion.Euler(x, y, z); }
-		public void Rotate(Vector3 angles) { Rotate(angles.x, angles.y, angles.z); }
 		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
 		public void Translate(Vector3 v) { position = position + rotation * v; }
 		public Vector3 TransformDirection(Vector3 v) { return rotation * v; }
