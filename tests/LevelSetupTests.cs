@@ -4,16 +4,6 @@ using Xunit;
 
 public class LevelSetupTests : Play
 {
-	const string P0 = "Game_Manager.Player_Collection[0]";
-
-	static void Level(int levels, string scene)
-	{
-		PlayerPrefs.SetInt("levels", levels);
-		Run("load " + scene);
-	}
-
-	static bool On(string name) { return Obj(name).activeSelf; }
-
 	[Theory]
 	[InlineData(4, 90, "level1Handler.level4Objs[0]", "level1Handler.levelComplete")]
 	[InlineData(8, 60, "level1Handler.level8MissionStatement", "level1Handler.level8Objs")]

@@ -6,16 +6,6 @@ using Xunit;
 
 public class LevelTests : Play
 {
-	const string P0 = "Game_Manager.Player_Collection[0]";
-
-	static void Level(int levels, string scene = "Level1 new")
-	{
-		PlayerPrefs.SetInt("levels", levels);
-		Run("load " + scene);
-	}
-
-	static bool On(string name) { return Obj(name).activeSelf; }
-
 	[Fact]
 	public void LevelStartShowsThePlaneAndUsesOneEnergy()
 	{

@@ -30,7 +30,16 @@ public abstract class Play : IDisposable
 		foreach (string line in lines) Commands.Run(line);
 	}
 
+	protected const string P0 = "Game_Manager.Player_Collection[0]";
+
+	protected static void Level(int levels, string scene = "Level1 new")
+	{
+		PlayerPrefs.SetInt("levels", levels);
+		Run("load " + scene);
+	}
+
 	protected static GameObject Obj(string name) { return Engine.Find(name); }
+	protected static bool On(string name) { return Obj(name).activeSelf; }
 	protected static T Get<T>(string name) { return Engine.Find(name).GetComponent<T>(); }
 	protected string Printed { get { return output.ToString(); } }
 

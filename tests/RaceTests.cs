@@ -3,14 +3,6 @@ using Xunit;
 
 public class RaceTests : Play
 {
-	const string P0 = "Game_Manager.Player_Collection[0]";
-
-	static void Level(int levels, string scene)
-	{
-		PlayerPrefs.SetInt("levels", levels);
-		Run("load " + scene);
-	}
-
 	[Fact]
 	public void RacePositionCountsThePlanesBehindAndTheFinishLineIsSeen()
 	{

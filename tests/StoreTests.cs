@@ -6,7 +6,6 @@ using Xunit;
 
 public class StoreTests : Play
 {
-	static bool On(string name) { return Obj(name).activeSelf; }
 	static string Text(string name) { return Get<Text>(name).text; }
 
 	[Fact]
