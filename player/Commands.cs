@@ -76,11 +76,7 @@ public static class Commands
 			if (m == null) continue;
 			object[] args = n == 0 ? new object[0] : new[] { Convert.ChangeType(arg, m.GetParameters()[0].ParameterType, CultureInfo.InvariantCulture) };
 			try { m.Invoke(c, args); }
-			catch (TargetInvocationException e)
-			{
-				Engine.errors++;
-				Engine.Print("log", e.InnerException.GetType().Name + " in " + c.GetType().Name + "." + method + ": " + e.InnerException.Message);
-			}
+			catch (TargetInvocationException e) { Engine.Report(c, method, e.InnerException); }
 			return;
 		}
 		throw new Exception(o.name + " has no public method " + method + " taking " + n + " argument(s)");

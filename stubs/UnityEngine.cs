@@ -381,7 +381,8 @@ namespace UnityEngine
 			catch (TargetInvocationException e) { Report(c, method, e.InnerException); return null; }
 		}
 
-		static void Report(Component c, string method, Exception e)
+		/// <summary>Prints and counts a script's exception, as the engine logs it and goes on.</summary>
+		public static void Report(Component c, string method, Exception e)
 		{
 			errors++;
 			Print("log", e.GetType().Name + " in " + c.GetType().Name + "." + method + ": " + e.Message);
