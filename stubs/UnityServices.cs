@@ -104,7 +104,12 @@ namespace UnityEngine
 		public static RuntimePlatform platform = RuntimePlatform.LinuxPlayer;
 		public static int loadedLevel { get; internal set; } = -1;
 		public static string loadedLevelName { get { return Engine.SceneName(loadedLevel); } }
-		public static void LoadLevel(int index) { Engine.pending = index; }
+		/// <summary>A build index with no scene loads nothing and logs an error, as the engine does.</summary>
+		public static void LoadLevel(int index)
+		{
+			if (Engine.SceneName(index) == "") Debug.LogError("Scene with build index " + index + " couldn't be loaded: it is not in the build.");
+			else Engine.pending = index;
+		}
 		public static void LoadLevel(string name) { Engine.pending = Engine.SceneIndex(name); }
 		public static void OpenURL(string url) { }
 	}

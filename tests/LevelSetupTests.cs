@@ -92,7 +92,9 @@ public class LevelSetupTests : Play
 		Assert.True(On("level5handler.rescueBoatText") && !On("level5handler.missionCompleteImg"));
 		Assert.False(On("Game_Manager.completeDialogue") || PlayerPrefs.HasKey("p_Cash"));
 		Assert.Equal(0, Time.timeScale);
+		Run("click Game_Manager Continue", "frames 1");
 		Assert.Equal("Level5", Application.loadedLevelName);
+		Assert.NotNull(Obj("Game_Manager"));
 	}
 
 	[Theory]
