@@ -163,7 +163,10 @@ public static class Scenes
 		foreach (Type t in new[] { typeof(bannerhideScript), typeof(lockRot), typeof(T4MPartSC), typeof(T4MPlantObjSC) }) Go(t.Name, true, t);
 	}
 
-	/// <summary>A level scene, by build index: 2 Level1 new (the demo), 3 Level2 new, 4 Level1 (the seagulls), 5 Level4, 6 Level5.</summary>
+	/// <summary>
+	/// A level scene, by build index: 2 Level1 new (the demo), 3 Level2 new, 4 Level1 (the seagulls), 5 Level4, 6 Level5.
+	/// Only the two "new" scenes hold a level handler; the others fly with their plane activator on from the start.
+	/// </summary>
 	static void Level(int index)
 	{
 		Sound();
@@ -193,7 +196,8 @@ public static class Scenes
 		}
 		Go("gcCanvas", true, typeof(Canvas)).tag = "gcCanvas";
 
-		plane_activator pa = Add<plane_activator>("plane_activator", index == 4);
+		plane_activator pa = Add<plane_activator>("plane_activator", index >= 4);
+		pa.isTime_Based = index == 4 || index == 6;
 		pa.players = gm.Player_Collection;
 		pa.isCam_switch = true;
 		Fill(pa, "score_Text", "score_TextChild");
@@ -209,14 +213,17 @@ public static class Scenes
 			Fill(l5).boat.transform.position = new Vector3(0, 0, 1000);
 			for (int i = 0; i < 4; i++) l5.countDown[i].GetComponent<Text>().text = l5.countDownRight[i].GetComponent<Text>().text = i + "";
 			for (int i = 0; i < 5; i++) l5.racePlanes[i].transform.position = new Vector3(20, 0, 10 * i - 20);
-			level2Handler l2 = Add<level2Handler>("level2Handler");
-			l2.planeAct = pa.gameObject;
-			l2.level5Script = l5;
-			Fill(l2);
 			Add<planePos>("planePos").racePlanes = l5.racePlanes.Select(g => g.transform).ToArray();
 			Go("finishLine", true, typeof(BoxCollider)).tag = "racePlaneLast";
+			if (index == 3)
+			{
+				level2Handler l2 = Add<level2Handler>("level2Handler");
+				l2.planeAct = pa.gameObject;
+				l2.level5Script = l5;
+				Fill(l2);
+			}
 		}
-		else
+		else if (index == 2)
 		{
 			level1Handler l1 = Add<level1Handler>("level1Handler");
 			l1.planeActiv = pa.gameObject;

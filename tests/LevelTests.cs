@@ -82,6 +82,19 @@ public class LevelTests : Play
 		Assert.Equal("60.000", Get<Text>(P0 + ".speedText").text);
 	}
 
+	[Fact]
+	public void Level5FliesFromItsButtonToItsClear()
+	{
+		PlayerPrefs.SetString("level5Unlocked", "true");
+		Run("load Menu", "click Menu_Manager playBtnFtn", "click Store_Manager select_level_dialogue", "click Menu_Manager levelBtnFtn 5",
+			"wait 5", "slide Game_Manager.throtle_Slider 1", "wait 2");
+		Assert.True(Obj(P0).transform.position.z > 50);
+		Assert.Equal("00 : 53 Sec", Get<Text>("plane_activator.Score[0]/1").text);
+		Run("trigger " + P0 + " levelClearScript", "wait 4");
+		Assert.Equal("true", PlayerPrefs.GetString("level6Unlocked"));
+		Assert.Equal("Level2 new", Application.loadedLevelName);
+	}
+
 	[Theory]
 	[InlineData(0.2f, "0 0.6 0", false)]
 	[InlineData(1f, "0 0 0", false)]

@@ -21,7 +21,8 @@ public abstract class Play : IDisposable
 		Store_Manager.plane_number = 0;
 		Menu_Manager.isPlay = false;
 		Game_Manager.index = 10;
-		HeliController.startMove = HeliController.tiltControl = HeliController.gearShow = false;
+		HeliController.startMove = true;
+		HeliController.tiltControl = HeliController.gearShow = false;
 		Console.SetOut(output);
 	}
 

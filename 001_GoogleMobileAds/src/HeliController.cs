@@ -7,7 +7,7 @@ using UnityEngine.UI;
 /// </summary>
 public class HeliController : MonoBehaviour {
 	public static HeliController instance;
-	public static bool startMove, tiltControl, gearShow;
+	public static bool startMove = true, tiltControl, gearShow;
 	public Slider Throttle;
 	public float speed, speedBoost = 1;
 	public bool allowRotation = true, isTakeOff, isLandingGear, isNatureLines, islanded_Success, mov_status;
