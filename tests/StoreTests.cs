@@ -43,6 +43,7 @@ public class StoreTests : Play
 
 	[Theory]
 	[InlineData(3, true)]
+	[InlineData(5, true)]
 	[InlineData(6, false)]
 	public void StoreOpensOnTheChosenPlane(int plane, bool next)
 	{

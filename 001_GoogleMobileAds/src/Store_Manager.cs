@@ -206,9 +206,8 @@ public class Store_Manager : MonoBehaviour
         {
             players[0].SetActive(false);
             print(plane_number + " len:  " + (players.Length - 2));
-            // With seven planes the threshold is 5, so next is hidden from plane 5 onward, one
-            // step before the last plane.
-            if (plane_number >= players.Length - 2)
+            // With seven planes the last plane is 6, so next is hidden only there.
+            if (plane_number >= players.Length - 1)
             {
                 next.SetActive(false);
                 previous.SetActive(true);
