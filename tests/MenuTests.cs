@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using UnityEngine.Purchasing;
 using UnityEngine.UI;
@@ -125,11 +126,15 @@ public class MenuTests : Play
 	[InlineData(300, 300, "camera_rot_left")]
 	[InlineData(500, 300, "camera_rot_right")]
 	[InlineData(400, 400, "camera_rot_up")]
+	[InlineData(400, 200, "camera_rot_down")]
+	[InlineData(500, 400, "camera_rot_right")]
+	[InlineData(400, 300, null)]
 	public void Swipes(int x, int y, string clip)
 	{
 		Run("load Menu");
 		Swipe(x, y);
-		Assert.True(Get<Animation>("MenuCamera").IsPlaying(clip));
+		Animation anim = Get<Animation>("MenuCamera");
+		Assert.Equal(clip, anim.clips.Keys.SingleOrDefault(anim.IsPlaying));
 	}
 
 	[Fact]

@@ -38,10 +38,12 @@ public class rotate_cam : MonoBehaviour {
 			if (touch.phase == TouchPhase.Ended) {
 				if ((posF.x - posL.x) > 80f) {
 					call_left();
-				} else if ((posF.x - posL.x) > -80f) {
-				call_up();
-				} else if ((posF.y - posL.y) > -80f) {
+				} else if ((posF.x - posL.x) < -80f) {
 					call_right ();
+				} else if ((posF.y - posL.y) < -80f) {
+				call_up();
+				} else if ((posF.y - posL.y) > 80f) {
+					call_down ();
 				}
 			}
 			}
