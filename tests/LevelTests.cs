@@ -79,7 +79,7 @@ public class LevelTests : Play
 		Transform p = Obj(P0).transform;
 		Assert.True(p.position.z > 80 && p.position.y > 20);
 		Assert.Equal(324.6, p.eulerAngles.x, 1);
-		Assert.Equal("60.000", Get<Text>(P0 + ".speedText").text);
+		Assert.Equal(3600, float.Parse(Get<Text>(P0 + ".speedText").text), 1);
 	}
 
 	[Fact]

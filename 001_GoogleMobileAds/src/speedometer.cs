@@ -25,8 +25,8 @@ public class speedometer : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// converting unity's meters/sec to miles/hr and kilometres/hr
-		mph = GetComponent<Rigidbody>().velocity.magnitude * 2.237 * Time.deltaTime;
-		kph = GetComponent<Rigidbody>().velocity.magnitude * 3.6 * Time.deltaTime;
+		mph = GetComponent<Rigidbody>().velocity.magnitude * 2.237;
+		kph = GetComponent<Rigidbody>().velocity.magnitude * 3.6;
 		// speedMov ends up as kph * 20, and that is the value compared against topSpeed.
 		displayV= (float)kph * 10;
 		// "0.000" always shows three decimal places.
