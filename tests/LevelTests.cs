@@ -178,12 +178,13 @@ public class LevelTests : Play
 		Assert.True(HeliController.instance.islanded_Success && Get<Camera>("HeliController.missionCompleteCamera").enabled);
 		Assert.Equal(Vector3.zero, Get<Rigidbody>(P0).velocity);
 		Assert.True(On("Game_Manager.completeDialogue") && !On("Game_Manager.gamePlay"));
-		Assert.Equal("2600", Get<Text>("Game_Manager.cashEarnedText").text);
+		Assert.Equal("0", Get<Text>("Game_Manager.timeText").text);
+		Assert.Equal("2100", Get<Text>("Game_Manager.cashEarnedText").text);
 		Assert.Equal("true", PlayerPrefs.GetString("level2Unlocked"));
 		Assert.Equal(2, PlayerPrefs.GetInt("level_Unlocked"));
 		Assert.Contains("[analytics] levelsCleared CurrentLevel=1, OwnedPlaneNo=0", Printed);
 		Run("trigger " + P0 + " levelClearScript", "wait 2.9");
-		Assert.Equal(2700, PlayerPrefs.GetInt("p_Cash"));
+		Assert.Equal(2200, PlayerPrefs.GetInt("p_Cash"));
 		Assert.Equal("Level1 new", Application.loadedLevelName);
 		Run("wait 0.2");
 		Assert.Equal("Level2 new", Application.loadedLevelName);

@@ -326,11 +326,10 @@ public class Game_Manager : MonoBehaviour
 		AdsManager.Instance.hideLargeNativeAd();
 	}
 	/// <summary>
-	/// timerValue adds the whole time since load on every frame, so it grows much faster than the
-	/// real clock.
+	/// timerValue adds each frame's time, so it holds the seconds played since load.
 	/// </summary>
 	public void LateUpdate(){
-		timerValue=timerValue+Time.timeSinceLevelLoad;
+		timerValue=timerValue+Time.deltaTime;
 		// The gcCanvas is hidden while play is stopped, failed, alerted or in revive. The
 		// exception is the mission-complete camera with no alert showing. This happens only in
 		// these three scenes.
@@ -467,7 +466,7 @@ public class Game_Manager : MonoBehaviour
 					// Calculate the cash..
 					float timeBonus=0;
 
-					// timerValue is the running sum built in LateUpdate, not elapsed seconds.
+					// timerValue is the seconds played, summed in LateUpdate.
 					// Above 400 gives 500, above 200 up to 400 gives 1000, above 180 up to 200
 					// gives 1500, and 180 or less gives 0.
 					if (timerValue > 400) {
