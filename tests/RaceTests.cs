@@ -61,6 +61,9 @@ public class RaceTests : Play
 		Obj(P0).transform.position = new Vector3(100, 0, 0);
 		Run("frames 1");
 		Assert.Equal(0, arrow.eulerAngles.z, 1);
+		Obj(P0).transform.position = new Vector3(0, 0, 100);
+		Run("frames 1");
+		Assert.Equal(90, arrow.eulerAngles.z, 1);
 	}
 
 	[Fact]

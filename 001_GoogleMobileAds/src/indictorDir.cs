@@ -17,8 +17,8 @@ public class indictorDir : MonoBehaviour {
 		player = player_obj.transform.position;
 		// Each pass overwrites the rotation, so the last target in the array decides the arrow.
 		foreach(Transform target in targets){
-			angleVal = Vector3.Angle(player, target.transform.forward);
-			transform.eulerAngles = new Vector3(transform.rotation.x,transform.rotation.y,angleVal-90);
+			angleVal = Vector3.Angle(target.transform.position - player, target.transform.forward);
+			transform.eulerAngles = new Vector3(transform.eulerAngles.x,transform.eulerAngles.y,angleVal-90);
 		}
 	}
 }
