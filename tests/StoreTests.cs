@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 using UnityEngine.Purchasing;
 using UnityEngine.UI;
@@ -127,6 +128,19 @@ public class StoreTests : Play
 		foreach (string bars in new[] { "menu", "Store", "Levels" })
 			for (int i = 0; i <= 10; i++) Assert.Equal(i == now, On("Store_Manager.health_bars_" + bars + "[" + i + "]"));
 		Assert.Equal(now == 0, On("Store_Manager.Purchase_life_dialogue"));
+	}
+
+	[Fact]
+	public void EnergyClockReadsBackAfterALanguageChange()
+	{
+		CultureInfo was = CultureInfo.CurrentCulture;
+		CultureInfo.CurrentCulture = new CultureInfo("en-US");
+		Run("load Menu");
+		PlayerPrefs.SetInt("health_Index", 5);
+		CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+		Run("load Menu", "frames 1");
+		CultureInfo.CurrentCulture = was;
+		Assert.True(On("Store_Manager.health_bars_menu[5]"));
 	}
 
 	[Fact]

@@ -2,6 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.Advertisements;
 using System;
+using System.Globalization;
 
 public class Store_Manager : MonoBehaviour 
 {
@@ -84,16 +85,19 @@ public class Store_Manager : MonoBehaviour
         if (!PlayerPrefs.HasKey("lastTime"))
         {
             thisTime = DateTime.Now;
-            // The timestamp is stored as text with the device's current culture format and read
-            // back with Convert.ToDateTime using the same culture.
-            PlayerPrefs.SetString("lastTime", thisTime.ToString());
-            lastTime = Convert.ToDateTime(PlayerPrefs.GetString("lastTime"));
+            // The timestamp is stored as text in the round-trip format, which reads back the same
+            // whatever the device's language or region.
+            PlayerPrefs.SetString("lastTime", thisTime.ToString("o"));
+            lastTime = Convert.ToDateTime(PlayerPrefs.GetString("lastTime"), CultureInfo.InvariantCulture);
         }
         
         if (PlayerPrefs.HasKey("lastTime"))
         {
             string temp = PlayerPrefs.GetString("lastTime");
-            DateTime dateTimeLocal = Convert.ToDateTime(temp);
+            DateTime dateTimeLocal;
+            // A timestamp saved before the round-trip format is in the device's own culture.
+            if (!DateTime.TryParseExact(temp, "o", CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind, out dateTimeLocal))
+                dateTimeLocal = Convert.ToDateTime(temp);
             lastTime = dateTimeLocal;
         }
 
@@ -247,15 +251,15 @@ public class Store_Manager : MonoBehaviour
                
                  
                         // Until at least 6 minutes have passed glo is 0, and lastTime stays put so
-                        // time keeps adding up.
-                        if (glo % 1 == 0 && glo != 0)
+                        // time keeps adding up; a clock set back before lastTime grants nothing.
+                        if (glo % 1 == 0 && glo > 0)
                         {
                             
                             // The clock restarts at now, so minutes left over from a grant are not
                             // carried forward. In the example above the 2 extra minutes do not
                             // count toward the next unit.
                             lastTime = thisTime;
-                            PlayerPrefs.SetString("lastTime", lastTime.ToString());
+                            PlayerPrefs.SetString("lastTime", lastTime.ToString("o"));
 
                             // Earned units are added to the current energy and capped at 10, so
                             // time spent while already full grants nothing.
