@@ -6,12 +6,12 @@ using UnityEngine;
 /// </summary>
 public class CamController : MonoBehaviour
 {
-	private Vector3 rot,startPos;
+	private Vector3 rot,startRot;
 	private Vector3 input;
 
 	void Start ()
 	{
-		startPos=rot=transform.localEulerAngles;
+		startRot=rot=transform.localEulerAngles;
 	}
 	
 	void Update ()
@@ -28,7 +28,7 @@ public class CamController : MonoBehaviour
 		}
 		else
 		{
-			transform.localEulerAngles=startPos;
+			transform.localEulerAngles=startRot;
 		}
 	}
 }

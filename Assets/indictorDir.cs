@@ -5,7 +5,7 @@ public class indictorDir : MonoBehaviour {
 	public Transform[] targets;
 	public GameObject player_obj;
 
-	private Vector3 player;
+	private Vector3 playerPos;
 	private float angleVal;
 	// Use this for initialization
 	void Start () {
@@ -14,10 +14,10 @@ public class indictorDir : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		player = player_obj.transform.position;
+		playerPos = player_obj.transform.position;
 		// Each pass overwrites the rotation, so the last target in the array decides the arrow.
 		foreach(Transform target in targets){
-			angleVal = Vector3.Angle(target.transform.position - player, target.transform.forward);
+			angleVal = Vector3.Angle(target.transform.position - playerPos, target.transform.forward);
 			transform.eulerAngles = new Vector3(transform.eulerAngles.x,transform.eulerAngles.y,angleVal-90);
 		}
 	}
