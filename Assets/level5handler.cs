@@ -134,55 +134,55 @@ public class level5handler : MonoBehaviour {
 		// below, its alpha is reset to 1 for later reuse and the next lower index is shown. The
 		// right-hand copy is kept in step. The else-if chain advances at most one step per frame.
 		if (countDown [2].activeSelf && countDown [2].GetComponent<UnityEngine.UI.Text>().color.a<=0.1f) {
-				Color offpause = countDown [2].GetComponent<UnityEngine.UI.Text>().color;
-				offpause.a = 1;
-				countDown [2].GetComponent<UnityEngine.UI.Text>().color = offpause;
+				Color tempcol = countDown [2].GetComponent<UnityEngine.UI.Text>().color;
+				tempcol.a = 1;
+				countDown [2].GetComponent<UnityEngine.UI.Text>().color = tempcol;
 				countDown [2].SetActive (false);
 				countDown [1].SetActive (true);
 
-				offpause = countDownRight [2].GetComponent<UnityEngine.UI.Text>().color;
-				offpause.a = 1;
-				countDownRight [2].GetComponent<UnityEngine.UI.Text>().color = offpause;
+				tempcol = countDownRight [2].GetComponent<UnityEngine.UI.Text>().color;
+				tempcol.a = 1;
+				countDownRight [2].GetComponent<UnityEngine.UI.Text>().color = tempcol;
 				countDownRight [2].SetActive (false);
 				countDownRight [1].SetActive (true);
 				
 		} else if (countDown [1].activeSelf && countDown [1].GetComponent<UnityEngine.UI.Text>().color.a<=0.1f) {
-				Color offpause = countDown [1].GetComponent<UnityEngine.UI.Text>().color;
-				offpause.a = 1;
-				countDown [1].GetComponent<UnityEngine.UI.Text>().color = offpause;
+				Color tempcol = countDown [1].GetComponent<UnityEngine.UI.Text>().color;
+				tempcol.a = 1;
+				countDown [1].GetComponent<UnityEngine.UI.Text>().color = tempcol;
 				countDown [1].SetActive (false);
 				countDown [0].SetActive (true);
 				
-				offpause = countDownRight [1].GetComponent<UnityEngine.UI.Text>().color;
-				offpause.a = 1;
-				countDownRight [1].GetComponent<UnityEngine.UI.Text>().color = offpause;
+				tempcol = countDownRight [1].GetComponent<UnityEngine.UI.Text>().color;
+				tempcol.a = 1;
+				countDownRight [1].GetComponent<UnityEngine.UI.Text>().color = tempcol;
 				countDownRight [1].SetActive (false);
 				countDownRight [0].SetActive (true);
 				
 				// Rotation comes back when "0" appears.
 				HeliController.instance.allowRotation = true;
 		}else if (countDown [3].activeSelf && countDown [3].GetComponent<UnityEngine.UI.Text>().color.a<=0.1f) {
-				Color offpause = countDown [3].GetComponent<UnityEngine.UI.Text>().color;
-				offpause.a = 1;
-				countDown [3].GetComponent<UnityEngine.UI.Text>().color = offpause;
+				Color tempcol = countDown [3].GetComponent<UnityEngine.UI.Text>().color;
+				tempcol.a = 1;
+				countDown [3].GetComponent<UnityEngine.UI.Text>().color = tempcol;
 				countDown [3].SetActive (false);
 				countDown [2].SetActive (true);
 				
-				offpause = countDownRight [3].GetComponent<UnityEngine.UI.Text>().color;
-				offpause.a = 1;
-				countDownRight [3].GetComponent<UnityEngine.UI.Text>().color = offpause;
+				tempcol = countDownRight [3].GetComponent<UnityEngine.UI.Text>().color;
+				tempcol.a = 1;
+				countDownRight [3].GetComponent<UnityEngine.UI.Text>().color = tempcol;
 				countDownRight [3].SetActive (false);
 				countDownRight [2].SetActive (true);
 				
 		} else if (countDown [0].activeSelf && countDown [0].GetComponent<UnityEngine.UI.Text>().color.a<=0.1f) {
-				Color offpause = countDown [0].GetComponent<UnityEngine.UI.Text>().color;
-				offpause.a = 1;
-				countDown [0].GetComponent<UnityEngine.UI.Text>().color = offpause;
+				Color tempcol = countDown [0].GetComponent<UnityEngine.UI.Text>().color;
+				tempcol.a = 1;
+				countDown [0].GetComponent<UnityEngine.UI.Text>().color = tempcol;
 				countDown [0].SetActive (false);
 				
-				offpause = countDownRight [0].GetComponent<UnityEngine.UI.Text>().color;
-				offpause.a = 1;
-				countDownRight [0].GetComponent<UnityEngine.UI.Text>().color = offpause;
+				tempcol = countDownRight [0].GetComponent<UnityEngine.UI.Text>().color;
+				tempcol.a = 1;
+				countDownRight [0].GetComponent<UnityEngine.UI.Text>().color = tempcol;
 				countDownRight [0].SetActive (false);
 				
 				HeliController.startMove = true;
