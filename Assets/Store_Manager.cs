@@ -93,12 +93,10 @@ public class Store_Manager : MonoBehaviour
         
         if (PlayerPrefs.HasKey("lastTime"))
         {
-            string temp = PlayerPrefs.GetString("lastTime");
-            DateTime dateTimeLocal;
+            string saved = PlayerPrefs.GetString("lastTime");
             // A timestamp saved before the round-trip format is in the device's own culture.
-            if (!DateTime.TryParseExact(temp, "o", CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind, out dateTimeLocal))
-                dateTimeLocal = Convert.ToDateTime(temp);
-            lastTime = dateTimeLocal;
+            if (!DateTime.TryParseExact(saved, "o", CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind, out lastTime))
+                lastTime = Convert.ToDateTime(saved);
         }
 
         // Only the bar matching the saved energy is switched on here; the other bars keep whatever
@@ -243,16 +241,15 @@ public class Store_Manager : MonoBehaviour
     {
         thisTime = DateTime.Now;
         diffTime = thisTime - lastTime;
-        double myValue = diffTime.TotalHours;
         // TotalHours * 60 gives minutes. Rounding means 5.5 minutes or more already counts as 6
         // minutes.
-        myValue = System.Math.Round(myValue*60);
-        double glo=(myValue- myValue % 6) / 6;
+        double minutes = System.Math.Round(diffTime.TotalHours*60);
+        double units=(minutes- minutes % 6) / 6;
                
                  
-                        // Until at least 6 minutes have passed glo is 0, and lastTime stays put so
+                        // Until at least 6 minutes have passed units is 0, and lastTime stays put so
                         // time keeps adding up; a clock set back before lastTime grants nothing.
-                        if (glo % 1 == 0 && glo > 0)
+                        if (units % 1 == 0 && units > 0)
                         {
                             
                             // The clock restarts at now, so minutes left over from a grant are not
@@ -263,7 +260,7 @@ public class Store_Manager : MonoBehaviour
 
                             // Earned units are added to the current energy and capped at 10, so
                             // time spent while already full grants nothing.
-                            Update_Life(Mathf.Clamp(Convert.ToInt32(glo) + health_val, 0, 10));
+                            Update_Life(Mathf.Clamp(Convert.ToInt32(units) + health_val, 0, 10));
                         }
 
 
@@ -707,9 +704,9 @@ public class Store_Manager : MonoBehaviour
     /// Owned planes hide the price and show the owned badge, while unowned planes show their price
     /// from prices_Val. The level button follows Menu_Manager.isPlay, and only for owned planes.
     /// </summary>
-    void plane_prices(int p_price)
+    void plane_prices(int p_number)
     {
-        switch (p_price)
+        switch (p_number)
         {
             case 0:
                 plane_Price.text = prices_Val[0] + " $";
