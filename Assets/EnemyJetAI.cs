@@ -22,7 +22,7 @@ public class EnemyJetAI : MonoBehaviour
 	public Animator jet;
 	public float FixedTime;
 	public float RandomTime;
-	int p=0;
+	int direction=0;
 	
 	void Start ()
 	{
@@ -205,7 +205,7 @@ public class EnemyJetAI : MonoBehaviour
 		else if(d==6){RD=true;}
 		else if(d==7){LU=true;}
 		else if(d==0){LD=true;}
-		p=d;
+		direction=d;
 	}
 	
 	void delay()

@@ -18,7 +18,7 @@ public class MyIAPManager : MonoBehaviour, IStoreListener
     public GameObject canvasPrefab;
     GameObject can, tryAgainCan;
     public GameObject tryAgain;
-    float adder;
+    float elapsed;
     bool startTimer, TimerForTryAgain;
     public static float deltaTime;
     private static float _lastframetime;
@@ -75,16 +75,16 @@ public class MyIAPManager : MonoBehaviour, IStoreListener
             deltaTime = Time.realtimeSinceStartup - _lastframetime;
             _lastframetime = Time.realtimeSinceStartup;
 
-            if (adder <= 7f)
+            if (elapsed <= 7f)
             {
-                adder += deltaTime;
-                if (adder > 7f)
+                elapsed += deltaTime;
+                if (elapsed > 7f)
                 {
-                    adder = 7;
+                    elapsed = 7;
                 }
             }
 
-            if (adder >= 7f)
+            if (elapsed >= 7f)
             {
                 OnFailedFtn();
             }
@@ -93,15 +93,15 @@ public class MyIAPManager : MonoBehaviour, IStoreListener
         {
             deltaTime = Time.realtimeSinceStartup - _lastframetime;
             _lastframetime = Time.realtimeSinceStartup;
-            if (adder <= 9f)
+            if (elapsed <= 9f)
             {
-                adder += deltaTime;
-                if (adder > 9f)
+                elapsed += deltaTime;
+                if (elapsed > 9f)
                 {
-                    adder = 9;
+                    elapsed = 9;
                 }
             }
-            if (adder >= 9f)
+            if (elapsed >= 9f)
             {
                 destroyTry();
             }
@@ -156,7 +156,7 @@ public class MyIAPManager : MonoBehaviour, IStoreListener
         TimerForTryAgain = false;
         proID = productID;
         _lastframetime = Time.realtimeSinceStartup;// forcing to read physical time rather then dt of game
-        adder = 0;
+        elapsed = 0;
 
         Init();
         if (isInitialized())

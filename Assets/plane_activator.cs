@@ -29,7 +29,7 @@ public class plane_activator : MonoBehaviour {
 	public GameObject[] player4_cam;
 	public GameObject[] player5_cam;
 	public GameObject[] player6_cam;
-	private GameObject[] cam1;
+	private GameObject[] plane_cams;
 	private int score_Index;
     public Text score_Text;
     public Text score_TextChild;
@@ -42,7 +42,7 @@ public class plane_activator : MonoBehaviour {
 
 	/// <summary>
 	/// Plane numbers 0 to 2 share slot 0, and 5 and 6 share slot 4. A value outside 0 to 6 leaves
-	/// cam1 unset and score_Index at 0.
+	/// plane_cams unset and score_Index at 0.
 	/// </summary>
 	void OnEnable () {
 		instance = this;
@@ -53,7 +53,7 @@ public class plane_activator : MonoBehaviour {
 			players [0].SetActive (true);
 			players [1].SetActive (false);
 			conves [0].SetActive (true);
-			cam1 = player1_cam;
+			plane_cams = player1_cam;
 		if (isTime_Based) {
 			Score [0].SetActive (true);
 			score_Index = 0;
@@ -63,7 +63,7 @@ public class plane_activator : MonoBehaviour {
 			players [0].SetActive (true);
 			players [1].SetActive (false);
 			conves [0].SetActive (true);
-			cam1 = player1_cam;
+			plane_cams = player1_cam;
 		if (isTime_Based) {
 			Score [0].SetActive (true);
 			score_Index = 0;
@@ -73,7 +73,7 @@ public class plane_activator : MonoBehaviour {
 			players [0].SetActive (true);
 			players [1].SetActive (false);
 			conves [0].SetActive (true);
-			cam1 = player1_cam;
+			plane_cams = player1_cam;
 		if (isTime_Based) {
 			Score [0].SetActive (true);
 			score_Index = 0;
@@ -85,7 +85,7 @@ public class plane_activator : MonoBehaviour {
 			players [2].SetActive (false);
 			players [3].SetActive (true);
 			conves [3].SetActive (true);
-			cam1 = player4_cam;
+			plane_cams = player4_cam;
 		if (isTime_Based) {
 			Score [3].SetActive (true);
 			score_Index = 3;
@@ -98,7 +98,7 @@ public class plane_activator : MonoBehaviour {
 			players [3].SetActive (false);
 			players [4].SetActive (true);
 			conves [4].SetActive (true);
-			cam1 = player5_cam;
+			plane_cams = player5_cam;
 		if (isTime_Based) {
 			Score [4].SetActive (true);
 			score_Index = 4;
@@ -111,7 +111,7 @@ public class plane_activator : MonoBehaviour {
 			players [3].SetActive (false);
 			players [4].SetActive (true);
 			conves [4].SetActive (true);
-			cam1 = player5_cam;
+			plane_cams = player5_cam;
 		if (isTime_Based) {
 			Score [4].SetActive (true);
 			score_Index = 4;
@@ -124,7 +124,7 @@ public class plane_activator : MonoBehaviour {
 			players [3].SetActive (false);
 			players [4].SetActive (true);
 			conves [4].SetActive (true);
-			cam1 = player5_cam;
+			plane_cams = player5_cam;
 		if (isTime_Based) {
 			Score [4].SetActive (true);
 			score_Index = 4;
@@ -158,19 +158,19 @@ public class plane_activator : MonoBehaviour {
 	
 	}
 	/// <summary>
-	/// Moves to the next camera in cam1, wrapping to 0 after the last, and turns the rest off. With
-	/// 3 cameras the index runs 1, 2, 0. Does nothing unless isCam_switch is set.
+	/// Moves to the next camera in plane_cams, wrapping to 0 after the last, and turns the rest off.
+	/// With 3 cameras the index runs 1, 2, 0. Does nothing unless isCam_switch is set.
 	/// </summary>
 	public void switching_Cam(){
 		if (isCam_switch) {
-			if(index < cam1.Length - 1){
+			if(index < plane_cams.Length - 1){
 				index = index + 1;
 			}else{
 				index = 0;
 			}
-			cam1[index].SetActive(true);
-			foreach(GameObject g in cam1){
-				if(g != cam1[index]){
+			plane_cams[index].SetActive(true);
+			foreach(GameObject g in plane_cams){
+				if(g != plane_cams[index]){
 					g.SetActive(false);
 				}
 			}
