@@ -21,12 +21,12 @@ public class FlyCam : MonoBehaviour
 		{
 			return;
 		}
-		Vector3 relativePos = this.transform.InverseTransformPoint(new Vector3(WaypointCam.waypoints[currentWaypoint].position.x, WaypointCam.waypoints[currentWaypoint].position.y, WaypointCam.waypoints[currentWaypoint].position.z));
+		Vector3 relativePos = this.transform.InverseTransformPoint(WaypointCam.waypoints[currentWaypoint].position);
 
 		//Move the next waypoint where the camera is going to
 
 
-		Vector3 goPos = new Vector3(WaypointCam.waypoints[currentWaypoint].position.x, WaypointCam.waypoints[currentWaypoint].position.y, WaypointCam.waypoints[currentWaypoint].position.z);
+		Vector3 goPos = WaypointCam.waypoints[currentWaypoint].position;
 
 
 		//Rotate the camera slowly to look at the next waypoint with a delay from the rotateSpeed variable
