@@ -19,14 +19,14 @@ public class animateArrow : MonoBehaviour
 		if (isActive)  // disable arrow1 , enable arrow 2
 		{
 			isActive = false ;
-			Arrow1.GetComponent<MeshRenderer>().enabled = false ;
-			Arrow2.GetComponent<MeshRenderer>().enabled = true  ;
+			Arrow1.enabled = false ;
+			Arrow2.enabled = true  ;
 		}
 		else         	// disable arrow2 , enable arrow 1
 		{
 			isActive = true ;
-			Arrow1.GetComponent<MeshRenderer>().enabled = true ;
-			Arrow2.GetComponent<MeshRenderer>().enabled = false ;
+			Arrow1.enabled = true ;
+			Arrow2.enabled = false ;
 		}
 		
 	}

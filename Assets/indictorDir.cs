@@ -17,7 +17,7 @@ public class indictorDir : MonoBehaviour {
 		playerPos = player_obj.transform.position;
 		// Each pass overwrites the rotation, so the last target in the array decides the arrow.
 		foreach(Transform target in targets){
-			angleVal = Vector3.Angle(target.transform.position - playerPos, target.transform.forward);
+			angleVal = Vector3.Angle(target.position - playerPos, target.forward);
 			transform.eulerAngles = new Vector3(transform.eulerAngles.x,transform.eulerAngles.y,angleVal-90);
 		}
 	}

@@ -51,7 +51,7 @@ public class level5handler : MonoBehaviour {
 		
 		HeliController.instance.mCameraObj.GetComponent<Camera>().enabled = true;
 		HeliController.instance.cockpitCamera.GetComponent<Camera>().enabled = false;
-		HeliController.instance.missionCompleteCamera.GetComponent<Camera>().enabled = false;
+		HeliController.instance.missionCompleteCamera.enabled = false;
 		// Parented to the player so the mission-complete camera follows the helicopter.
 		HeliController.instance.missionCompleteCamera.transform.parent = GameObject.FindWithTag ("Player").transform;
 		

@@ -25,7 +25,7 @@ public class planePos : MonoBehaviour {
 		PlayerPoisition = 1;
 		if(player != null){
 			foreach (Transform t in racePlanes) {
-				if(t.transform.position.z < player.position.z){
+				if(t.position.z < player.position.z){
 					PlayerPoisition = PlayerPoisition +1;
 				}
 			}
